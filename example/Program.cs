@@ -1,4 +1,5 @@
-// The start: does Unity's part. It loads scene 0, then runs the commands typed on standard input.
+// The start: does Unity's part. It loads scene 0 and runs its first frame, then the commands typed on
+// standard input.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -6,6 +7,7 @@ using UnityEngine;
 
 Scenes.Register();
 Engine.Load(0);
+Engine.Frame(0.1f);
 string line;
 while (!Engine.quitting && (line = Console.ReadLine()) != null)
 {
@@ -37,9 +39,9 @@ while (!Engine.quitting && (line = Console.ReadLine()) != null)
             break;
         case "set":
             var name = words[1].Split('.');
-            var field = new[] { typeof(General), typeof(Engine) }.SelectMany(t => t.Assembly.GetTypes())
-                .First(t => t.Name == name[0]).GetField(name[1]);
-            var target = field.IsStatic ? null : Engine.Find(field.DeclaringType);
+            var type = new[] { typeof(General), typeof(Engine) }.SelectMany(t => t.Assembly.GetTypes()).First(t => t.Name == name[0]);
+            var field = type.GetField(name[1]);
+            var target = field.IsStatic ? null : Engine.Find(type);
             if (words.Length > 2)
                 field.SetValue(target, Convert.ChangeType(words[2], field.FieldType, CultureInfo.InvariantCulture));
             Console.WriteLine($"{words[1]} = {field.GetValue(target)}");

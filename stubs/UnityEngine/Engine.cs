@@ -30,6 +30,8 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Engine.destroying.Add((GameObject)obj);
 
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
+
+        public override string ToString() => name;
     }
 
     public class GameObject : Object
