@@ -59,6 +59,7 @@ public static class Scenes
             general.EnemySoldiers[i] = soldier.gameObject;
         }
         var mover = Script<WayPoints>("Jeep");
+        mover.transform.position = new Vector3(0f, 0f, 40f);
         mover.movingSpeed = 2f;
         mover.wayPoints = new[] { Point("JeepWaypoint", 0f, 0f, 40f), Point("JeepWaypoint", 10f, 0f, 40f) };
         if (tutorial)

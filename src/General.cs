@@ -58,6 +58,7 @@ public class General : MonoBehaviour {
 		EnemyHealth.counter = 0;
 		
 		StartMission = false;
+		TutorialMission = false;
 
 		DescriptionPanel.gameObject.SetActive(true);	
 
