@@ -26,9 +26,7 @@ while (!Engine.quitting && (line = Console.ReadLine()) != null)
                 Console.WriteLine("No button calls " + words[1]);
             break;
         case "press":
-            Input.Press(words[1]);
-            Engine.Frame(0.1f);
-            Engine.Frame(0.1f);
+            Engine.Press(words[1]);
             break;
         case "shoot":
             var bullet = new GameObject("Bullet") { tag = "Bullet" }.AddComponent<Collider>();

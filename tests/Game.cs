@@ -26,12 +26,5 @@ static class Game
         Engine.Wait(5.2f);
     }
 
-    public static void Press(string name)
-    {
-        Input.Press(name);
-        Engine.Frame(0.1f);
-        Engine.Frame(0.1f);
-    }
-
     public static int Count(string text) => Engine.Log.Count(line => line.Contains(text));
 }

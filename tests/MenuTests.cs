@@ -99,7 +99,7 @@ public class MenuTests
         Assert.False(selection.mission02L.activeSelf);
         Assert.True(selection.mission03L.activeSelf);
         Assert.False(selection.mission15L.activeSelf);
-        Game.Press("R");
+        Engine.Press("R");
         Assert.True(selection.mission02L.activeSelf && selection.mission15L.activeSelf);
         for (int level = 1; level <= 15; level++)
             Assert.Equal(0, PlayerPrefs.values[$"Level{level:00}"]);

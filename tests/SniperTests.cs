@@ -24,7 +24,7 @@ public class SniperTests
         general.StartGame();
         Assert.All(general.EnemySoldiers, s => Assert.True(s.GetComponent<NavMeshAgent>().enabled && s.GetComponent<Animator>().enabled));
         Assert.True(general.HidePauseButton.activeSelf && general.HideFireButton.activeSelf);
-        Game.Press("Pause");
+        Engine.Press("Pause");
         Assert.True(Time.timeScale == 0f && AudioListener.pause && general.pausePanel.activeSelf);
         Assert.All(general.EnemySoldiers, s => Assert.False(s.activeSelf));
         Assert.Equal(1, Game.Count("[Unity Ads] interstitial shown"));
@@ -83,9 +83,9 @@ public class SniperTests
         Game.Play(5);
         var general = Engine.Find<General>();
         general.StartGame();
-        Game.Press("Pause");
+        Engine.Press("Pause");
         general.ResumeButton();
-        Game.Press("Pause");
+        Engine.Press("Pause");
         general.ResumeButton();
         General.isMissionComplete = true;
         Engine.Frame(0.1f);
@@ -93,7 +93,7 @@ public class SniperTests
         general.RestartButton();
         Engine.Wait(0.2f);
         Engine.Find<General>().StartGame();
-        Game.Press("Pause");
+        Engine.Press("Pause");
         Assert.Equal(1, Game.Count("[Heyzap] interstitial shown"));
     }
 

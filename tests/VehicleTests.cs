@@ -12,7 +12,7 @@ public class VehicleTests
         Assert.True(level.LevelDesription.activeSelf && !vehicle.enabled);
         level.StartGame();
         Assert.True(vehicle.enabled && level.HidePauseButton.activeSelf);
-        Game.Press("Pause");
+        Engine.Press("Pause");
         Assert.True(Time.timeScale == 0f && level.pausePanel.activeSelf);
         Assert.Equal(1, Game.Count("[Unity Ads] interstitial shown"));
         level.ResumeButton();

@@ -168,6 +168,16 @@ namespace UnityEngine
                 Frame(0.1f);
         }
 
+        /// <summary>
+        /// A touch button or key pressed: down for one frame, up the next.
+        /// </summary>
+        public static void Press(string name)
+        {
+            Input.Press(name);
+            Frame(0.1f);
+            Frame(0.1f);
+        }
+
         public static void Frame(float seconds)
         {
             frameCount++;
