@@ -246,7 +246,8 @@ public class EnemyBehavior : MonoBehaviour {
 
 			if (hit.collider.gameObject.GetComponent<PlayerHealth>()) {
 				Debug.DrawRay(rayCastEmitter.transform.position, Vector3.forward,Color.red);
-				hit.collider.gameObject.GetComponent<PlayerHealth>().ApplyDamage(dmgAmt);
+				// Attack runs every frame, so dmgAmt is dealt per second, whatever the frame rate.
+				hit.collider.gameObject.GetComponent<PlayerHealth>().ApplyDamage(dmgAmt * Time.deltaTime);
 			}
 	
 		}

@@ -26,7 +26,8 @@ public class EnemyHealth : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerEnter(Collider col){
 
-		if (col.tag=="Bullet") {
+		// A dead enemy takes no more hits, so Die runs once even when two land in one step.
+		if (col.tag=="Bullet" && hitPoints > 0) {
 			hitPoints-=damage;
 
 			if(hitPoints <= 0)

@@ -115,14 +115,18 @@ public class General : MonoBehaviour {
 				
 				
 				for (int i = 0; i < EnemyCount; i++) {
+					// A killed soldier's object is destroyed: it is skipped.
+					if(!EnemySoldiers[i]) continue;
 					EnemySoldiers[i].GetComponent<NavMeshAgent>().enabled = false;;
 				}
 				
 				for (int i = 0; i < EnemyCount; i++) {
+					if(!EnemySoldiers[i]) continue;
 					EnemySoldiers[i].GetComponent<Animator>().enabled = false;
 				}
 
 				for (int i = 0; i < EnemyCount; i++) {
+					if(!EnemySoldiers[i]) continue;
 					EnemySoldiers[i].gameObject.SetActive(false);
 				}
 
@@ -346,14 +350,17 @@ public class General : MonoBehaviour {
 		RF_Zoom.GetComponent<Gun>().Zooming = true;
 		
 		for (int i = 0; i < EnemyCount; i++) {
+			if(!EnemySoldiers[i]) continue;
 			EnemySoldiers[i].GetComponent<NavMeshAgent>().enabled = true;
 		}
 		
 		for (int i = 0; i < EnemyCount; i++) {
+			if(!EnemySoldiers[i]) continue;
 			EnemySoldiers[i].GetComponent<Animator>().enabled = true;
 		}
 
 		for (int i = 0; i < EnemyCount; i++) {
+			if(!EnemySoldiers[i]) continue;
 			EnemySoldiers[i].SetActive(true);
 		}
 

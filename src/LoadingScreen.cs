@@ -55,6 +55,11 @@ public class LoadingScreen : MonoBehaviour {
 		}
 	}
 
+	// The Admob singleton outlives this screen: a handler left on it would load the level again.
+	void OnDestroy () {
+		Admob.Instance().interstitialEventHandler -= AdClose;
+	}
+
 	void AdClose(string eventName, string msg) {
 		Admob a = Admob.Instance();
 		if (eventName == AdmobEvent.onAdClosed) {

@@ -31,7 +31,8 @@ public class MainMenu : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        PrivacyPolicy.SetActive(false);
+        // The policy panel shows until the player agrees to it.
+        PrivacyPolicy.SetActive(PlayerPrefs.GetInt("Agreed") != 1);
        
         // isToggle true means muted. The two branches are exclusive, so exactly one icon is active
         // after each frame.

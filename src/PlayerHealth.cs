@@ -25,7 +25,7 @@ public class PlayerHealth : MonoBehaviour
 
     public void ApplyDamage(float damage)
     {
-        // A hit that would reach zero or below sets hitPoints to 0 without touching the bar.
+        // A hit that would reach zero or below sets hitPoints and the bar to 0.
         if (hitPoints - damage > 0)
         {
             hitPoints -= damage;
@@ -36,6 +36,7 @@ public class PlayerHealth : MonoBehaviour
         else
         {
             hitPoints = 0;
+            healthBar.fillAmount = 0;
         }
 
         if (hitPoints <= 0 && !dead)

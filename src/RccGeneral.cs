@@ -23,6 +23,8 @@ public class RccGeneral : MonoBehaviour
 
     private bool once;
     private bool native;
+    private bool completeSent;
+    private bool failSent;
 
     // Use this for initialization
     void Start()
@@ -95,14 +97,15 @@ public class RccGeneral : MonoBehaviour
 
         }
 
-        // This runs every frame while the flag holds, so the event is sent once per frame, also
-        // after time stops.
+        // This runs every frame while the flag holds, also after time stops; the event is sent once.
         if (isMissionComplete)
         {
         	// Track an event.
+        	if (!completeSent)
 			Analytics.CustomEvent("LevelCompleted", new Dictionary<string, object>
         		{
 			    });
+            completeSent = true;
             // With time scale 1 the panel appears after completeTimer seconds, 3 by default. Once
             // time stops, the timer stays at or below 0, so this block repeats every frame.
             completeTimer -= Time.deltaTime;
@@ -188,9 +191,11 @@ public class RccGeneral : MonoBehaviour
 
         if (isMissionFailed)
         {
+        		if (!failSent)
         		Analytics.CustomEvent("LevelFailed", new Dictionary<string, object>
         		{
 			    });
+            failSent = true;
             // Same delay scheme as completion. The failure order starts with Heyzap.
             FailTimer -= Time.deltaTime;
             if (FailTimer <= 0)

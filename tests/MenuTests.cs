@@ -36,6 +36,7 @@ public class MenuTests
         Game.Open(1);
         var menu = Engine.Find<MainMenu>();
         Engine.Frame(0.1f);
+        Assert.True(menu.PrivacyPolicy.activeSelf);
         menu.SoundButton();
         Engine.Frame(0.1f);
         Assert.True(AudioListener.pause && menu.soundOn.activeSelf && !menu.soundOff.activeSelf);
@@ -49,6 +50,8 @@ public class MenuTests
         Assert.Equal(3, Game.Count("Application.OpenURL https://"));
         menu.Agree();
         Assert.Equal(1, PlayerPrefs.GetInt("Agreed"));
+        Engine.Frame(0.1f);
+        Assert.False(menu.PrivacyPolicy.activeSelf);
         menu.Quit();
         Assert.True(Engine.quitting);
         menu.PlayButton();

@@ -134,10 +134,20 @@ public class SniperTests
         Assert.Equal("Ragdoll(Clone)", Check.corpse.name);
         Engine.Frame(0.1f);
         Assert.False(first);
+        Engine.Press("Pause");
+        Assert.True(Time.timeScale == 0f && general.pausePanel.activeSelf && !second.gameObject.activeSelf);
+        general.ResumeButton();
+        Assert.True(Time.timeScale == 1f && second.gameObject.activeSelf && second.GetComponent<NavMeshAgent>().enabled);
         Engine.Wait(6f);
         Assert.True(second.soldierAnim.GetBool("Attack") && second.Alarm.activeSelf);
         Assert.True(Vector3.Distance(second.transform.position, second.coverPoint.transform.position) < 1.5f);
         Assert.InRange(player.hitPoints, 1f, 999f);
+        float hitPoints = player.hitPoints;
+        Engine.Wait(1f);
+        Assert.Equal(hitPoints - second.dmgAmt, player.hitPoints, 0.01f);
+        for (int i = 0; i < 20; i++)
+            Engine.Frame(0.05f);
+        Assert.Equal(hitPoints - 2 * second.dmgAmt, player.hitPoints, 0.01f);
         int shots = Engine.Objects.Count(o => o.name == "shootSound(Clone)");
         Assert.True(shots > 0);
         Engine.Wait(3f);
@@ -157,7 +167,7 @@ public class SniperTests
         Assert.Equal(0.75f, player.healthBar.fillAmount);
         player.ApplyDamage(1000f);
         Assert.True(player.hitPoints == 0f && player.dead);
-        Assert.Equal(0.75f, player.healthBar.fillAmount);
+        Assert.Equal(0f, player.healthBar.fillAmount);
         Engine.Wait(0.5f);
         Assert.True(general.failPanel.activeSelf);
         Assert.Equal(1, Game.Count("[Analytics] LevelFailed"));

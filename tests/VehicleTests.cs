@@ -23,6 +23,8 @@ public class VehicleTests
         Engine.Wait(0.2f);
         Assert.True(level.completePanel.activeSelf && AudioListener.pause && Time.timeScale == 0f);
         Assert.Equal(1, PlayerPrefs.GetInt("Level01"));
+        Engine.Wait(1f);
+        Assert.Equal(1, Game.Count("[Analytics] LevelCompleted"));
         Assert.Equal(1, Game.Count("interstitial shown") - Game.Count("[Admob] interstitial shown"));
         level.NextButton();
         Engine.Wait(0.2f);
@@ -53,6 +55,8 @@ public class VehicleTests
         Assert.True(level.failPanel.activeSelf && Time.timeScale == 0f);
         Assert.Empty(PlayerPrefs.values);
         Assert.Equal(1, Game.Count("[Heyzap] interstitial shown"));
+        Engine.Wait(1f);
+        Assert.Equal(1, Game.Count("[Analytics] LevelFailed"));
         level.RestartButton();
         Engine.Wait(0.2f);
         Assert.True(!RccGeneral.isMissionFailed && Time.timeScale == 1f && !Engine.Find<RccGeneral>().failPanel.activeSelf);

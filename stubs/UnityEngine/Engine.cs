@@ -63,7 +63,10 @@ namespace UnityEngine
 
         public T GetComponent<T>() => GetComponents<T>().FirstOrDefault();
 
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+        // As in Unity, a destroyed object's components can no longer be reached.
+        public T[] GetComponents<T>() => destroyed
+            ? throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.")
+            : components.OfType<T>().ToArray();
 
         public static GameObject FindWithTag(string tag) => Engine.Objects.FirstOrDefault(o => o.activeSelf && o.tag == tag);
 
@@ -108,6 +111,11 @@ namespace UnityEngine
     }
 
     public class HideInInspector : Attribute { }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
+    }
 
     /// <summary>
     /// Host side: the scene table, the frame loop in Unity's order, and what is printed.
@@ -236,9 +244,12 @@ namespace UnityEngine
 
         static void Remove(GameObject o)
         {
-            o.destroyed = true;
             foreach (var c in o.GetComponents<Component>())
+            {
+                Send(c, "OnDestroy");
                 c.destroyed = true;
+            }
+            o.destroyed = true;
             Objects.Remove(o);
         }
     }
