@@ -102,9 +102,9 @@ public class RccGeneral : MonoBehaviour
         {
         	// Track an event.
         	if (!completeSent)
-			Analytics.CustomEvent("LevelCompleted", new Dictionary<string, object>
-        		{
-			    });
+				Analytics.CustomEvent("LevelCompleted", new Dictionary<string, object>
+	        		{
+				    });
             completeSent = true;
             // With time scale 1 the panel appears after completeTimer seconds, 3 by default. Once
             // time stops, the timer stays at or below 0, so this block repeats every frame.
@@ -192,9 +192,9 @@ public class RccGeneral : MonoBehaviour
         if (isMissionFailed)
         {
         		if (!failSent)
-        		Analytics.CustomEvent("LevelFailed", new Dictionary<string, object>
-        		{
-			    });
+	        		Analytics.CustomEvent("LevelFailed", new Dictionary<string, object>
+	        		{
+				    });
             failSent = true;
             // Same delay scheme as completion. The failure order starts with Heyzap.
             FailTimer -= Time.deltaTime;
