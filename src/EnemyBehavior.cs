@@ -259,7 +259,7 @@ public class EnemyBehavior : MonoBehaviour {
 		// A shot sound plays once every 13 calls: one on 0, then 12 countdown steps.
 		if(currentFrame == 0){
 			
-			var soundClone = Instantiate(shootSound, this.transform.position, this.transform.rotation) as GameObject;
+			Instantiate(shootSound, this.transform.position, this.transform.rotation);
 			
 			currentFrame = shootFrames;
 		}
@@ -271,7 +271,7 @@ public class EnemyBehavior : MonoBehaviour {
 		if(muzzleCurrentFrame == 0 && shooting == true){
 			
 			muzzleFlash.GetComponent<Renderer>().enabled = true;
-			muzzleCurrentFrame = (int)muzzleShootFrames;
+			muzzleCurrentFrame = muzzleShootFrames;
 			
 		}
 		else{

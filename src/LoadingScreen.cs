@@ -61,10 +61,9 @@ public class LoadingScreen : MonoBehaviour {
 	}
 
 	void AdClose(string eventName, string msg) {
-		Admob a = Admob.Instance();
 		if (eventName == AdmobEvent.onAdClosed) {
 			Application.LoadLevel(LoadingScreen.leveltoload);
-			a.loadInterstitial();
+			Admob.Instance().loadInterstitial();
 		}
 	}
 
