@@ -64,7 +64,7 @@ public class General : MonoBehaviour {
 
 
 		for (int i = 0; i < EnemyCount; i++) {
-			EnemySoldiers[i].GetComponent<NavMeshAgent>().enabled = false;;
+			EnemySoldiers[i].GetComponent<NavMeshAgent>().enabled = false;
 		}
 
 		
@@ -117,7 +117,7 @@ public class General : MonoBehaviour {
 				for (int i = 0; i < EnemyCount; i++) {
 					// A killed soldier's object is destroyed: it is skipped.
 					if(!EnemySoldiers[i]) continue;
-					EnemySoldiers[i].GetComponent<NavMeshAgent>().enabled = false;;
+					EnemySoldiers[i].GetComponent<NavMeshAgent>().enabled = false;
 				}
 				
 				for (int i = 0; i < EnemyCount; i++) {
