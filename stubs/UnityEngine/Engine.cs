@@ -240,7 +240,7 @@ namespace UnityEngine
             c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?.Invoke(c, BindingFlags.DoNotWrapExceptions, null, null, null);
 
-        static bool Live(Behaviour b) => b.enabled && b.gameObject.activeSelf && !b.destroyed;
+        static bool Live(Behaviour b) => b.enabled && b.gameObject.activeSelf;
 
         static void Remove(GameObject o)
         {
